@@ -182,15 +182,16 @@ namespace DrawTools
 			catch (CryptographicException e)
 			{
 				MessageBox.Show(e.Message,"File Decryption Error!");
+				throw;
 			}
 		}
 
-		private void loadFile()
+		private void loadFile(object target)
 		{
 			try
 			{
 				WebClient wc = new WebClient();
-				MemoryStream ms = new MemoryStream(wc.DownloadData(TargetUrl));
+				MemoryStream ms = new MemoryStream(wc.DownloadData((string)target));
 				MemoryStream msOut = new MemoryStream();
 				Decrypt(ms, msOut,"PASSWORD_PLACEHOLDER");
 				UTF8Encoding uni = new UTF8Encoding();
@@ -233,10 +234,10 @@ namespace DrawTools
 				int li=TargetUrl.LastIndexOf('/');
 				url = TargetUrl.Substring(0,li+1);
 				e.cancel= true;
-				Thread oThread=new Thread(new ThreadStart(this.loadFile));
+				Thread oThread=new Thread(new ParameterizedThreadStart(this.loadFile));
 				loadFileOK=false;
 				timer1.Enabled=true;
-				oThread.Start();
+				oThread.Start(TargetUrl);
 			}		
 		}
 

@@ -100,7 +100,7 @@ namespace DrawTools
 
 		private void txtlb_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			if (e.Button== MouseButtons.Left)
+			if (e.Button== MouseButtons.Left && e.Clicks==1)
 			{
 				ReleaseCapture();
 				SendMessage(this.Handle , WM_NCLBUTTONDOWN, HT_CAPTION, 0);

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
@@ -101,6 +102,15 @@ namespace DrawTools.Tests
 			txtForm captions = Open<txtForm>();
 			Pump(() => captions.txtlb.Text == "Part one", 3000);
 			Assert.Equal("Part one", captions.txtlb.Text);
+		}
+
+		[Fact]
+		public void DoubleClickHidesTheCaptions()
+		{
+			Play(Course);
+			txtForm captions = Open<txtForm>();
+			typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(captions.txtlb, new object[] { new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0) });
+			Assert.False(captions.Visible);
 		}
 
 		[Fact]
