@@ -204,13 +204,13 @@ namespace DrawTools
 			}
 			catch (Exception e)
 			{
-				MessageBox.Show(e.Message.ToString(),"Load File Error");
+				MessageBox.Show(e.Message,"Load File Error");
 				loadFileOK= false;
 			}
 		}
 		private void Nav_btn_Click(object sender, System.EventArgs e)
 		{
-			object URL = urlAddress.Text.ToString();
+			object URL = urlAddress.Text;
 			object Empty = "";
 			object temp = 0;
 			// Using URL and Empty for object value
@@ -228,7 +228,7 @@ namespace DrawTools
 
 		private void axWebBrowser1_BeforeNavigate2(object sender, AxSHDocVw.DWebBrowserEvents2_BeforeNavigate2Event e)
 		{
-			TargetUrl=((Object)(e.uRL)).ToString();
+			TargetUrl=e.uRL.ToString();
 			if (TargetUrl.EndsWith(".np")||TargetUrl.EndsWith(".npl"))
 			{
 				int li=TargetUrl.LastIndexOf('/');
