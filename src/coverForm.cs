@@ -138,9 +138,7 @@ namespace DrawTools
 
 		public void init(string[] ui,int cc)
 		{
-			string s;
-			s= "姓名: "+ui[0] +"\nID: "+ui[1]+"\n地址: "+ui[4]+"\nIP位置: "+ui[5]+ "\n\n日期: "+ui[6];
-			IDLb.Text=s;
+			IDLb.Text= "姓名: "+ui[0] +"\nID: "+ui[1]+"\n地址: "+ui[4]+"\nIP位置: "+ui[5]+ "\n\n日期: "+ui[6];
 			count=cc;
 		}
 		public void tshow()
